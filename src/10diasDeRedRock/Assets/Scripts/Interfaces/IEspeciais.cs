@@ -1,0 +1,4 @@
+public interface IEspeciais
+{
+    void IndicarLoja();
+}

@@ -1,0 +1,6 @@
+public interface ILoja
+{
+    int Id { get; set; }
+    int ValorGanhar { get; set; }
+    bool frente { get; set; }
+}

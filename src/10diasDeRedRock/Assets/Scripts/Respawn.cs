@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class Rodar : MonoBehaviour
+{
+    public Vector3 velocidadeRotacao;
+
+
+    private void Update()
+    {
+        transform.Rotate(velocidadeRotacao);
+    }
+
+    
+
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[CreateAssetMenu(fileName = "Carta", menuName = "Cartas/NovaCarta")]
+public class Carta : ScriptableObject
+{
+    public Sprite Icone;
+    public int IDAbre;
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Destruir : MonoBehaviour
+{
+    public void Detonar()
+    {
+        Destroy(this.gameObject);
+    }
+}
