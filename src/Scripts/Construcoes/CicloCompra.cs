@@ -16,7 +16,7 @@ public class CicloCompra : MonoBehaviour
 
     void OnEnable()
     {
-
+        MasterLimpeza.Instancia.lugaresRoubar.Add(this);
     }
 
     void Start()
@@ -95,6 +95,7 @@ public class CicloCompra : MonoBehaviour
 
     private void OnDisable()
     {
+        MasterLimpeza.Instancia.lugaresRoubar.Remove(this);
         if(comprador != null)
         {
             comprador.GetComponent<IAEscolhas>().RolarDado();

@@ -32,6 +32,10 @@ public class MovimentoNav : MonoBehaviour
     private int prioridade;
 
     private Vector3 posicaoLoja;
+    private void Awake()
+    {
+        agent = GetComponent<NavMeshAgent>();
+    }
     void Start()
     {
         velocidadeChar = agent.speed;
