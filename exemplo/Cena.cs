@@ -309,6 +309,7 @@ public static class Cena
         calendario.mostradorMes = Ui("Mes", relogio.transform).Com<Image>();
         calendario.mostradorDia = Texto("Dia", relogio.transform, "1");
         var relatorio = Ui("Relatorio", canvas.transform);
+        calendario.relatorio = relatorio;
         relatorio.Com<Relatorio>(r => { r.dinheiro = Texto("Dinheiro", relatorio.transform); r.plasma = Texto("Plasma", relatorio.transform); });
         var fecharRelatorio = relatorio.Com<ChamarMetodo>();
         fecharRelatorio.eventos.AddListener(() => relatorio.SetActive(false));

@@ -44,7 +44,7 @@ public static class Program
             var filho = partes[i].StartsWith("#") ? objeto.transform.GetChild(int.Parse(partes[i].Substring(1))) : objeto.transform.Find(partes[i]);
             objeto = filho != null ? filho.gameObject : null;
         }
-        return objeto;
+        return objeto != null && objeto.activeInHierarchy ? objeto : null;
     }
 
     static void Comando(string[] p)
