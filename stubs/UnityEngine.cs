@@ -188,7 +188,11 @@ namespace UnityEngine
 
     public class RectTransform : Transform
     {
-        public Vector2 anchoredPosition;
+        public Vector2 anchoredPosition
+        {
+            get => localPosition;
+            set => localPosition = new Vector3(value.x, value.y, localPosition.z);
+        }
     }
 
     // The Unity player's part: the scene, the frame loop and the input, set by exemplo/ or a test.
@@ -424,7 +428,6 @@ namespace UnityEngine
                 n.transform.localPosition = g.transform.localPosition;
                 n.transform.rotation = g.transform.rotation;
                 n.transform.localScale = g.transform.localScale;
-                if (g.transform is RectTransform rt) ((RectTransform)n.transform).anchoredPosition = rt.anchoredPosition;
                 foreach (var c in g.componentes.Where(c => !(c is Transform) && !c.destruido))
                 {
                     var nc = (Component)Activator.CreateInstance(c.GetType(), true);
