@@ -41,7 +41,8 @@ public static class Program
         var objeto = GameObject.Find(partes[0]);
         for (int i = 1; i < partes.Length && objeto != null; i++)
         {
-            var filho = partes[i].StartsWith("#") ? objeto.transform.GetChild(int.Parse(partes[i].Substring(1))) : objeto.transform.Find(partes[i]);
+            var filho = !partes[i].StartsWith("#") ? objeto.transform.Find(partes[i])
+                : int.TryParse(partes[i].Substring(1), out int n) && n < objeto.transform.childCount ? objeto.transform.GetChild(n) : null;
             objeto = filho != null ? filho.gameObject : null;
         }
         return objeto != null && objeto.activeInHierarchy ? objeto : null;
