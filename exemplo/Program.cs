@@ -23,7 +23,15 @@ public static class Program
 
     public static void Executar(string linha)
     {
-        Comando(linha.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries));
+        try
+        {
+            Comando(linha.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries));
+        }
+        catch (Exception e)
+        {
+            //Como a Unity: a excecao de um evento vai para o log e o jogo segue
+            Console.WriteLine(e);
+        }
     }
 
     static void Quadros(int n)

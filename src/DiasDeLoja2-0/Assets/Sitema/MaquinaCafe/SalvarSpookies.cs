@@ -58,7 +58,7 @@ public class SalvarSpookies : MonoBehaviour
                             spookies[i].GetComponent<FocarCamera>().enabled = false;
                         }
                         spookies[i].gameObject.SetActive(true);
-                        if(spookies[i].slider.maxValue < ES3.Load<float>("spksValue" +i)){
+                        if(spookies[i].slider.maxValue <= ES3.Load<float>("spksValue" +i)){
                             spookies[i].slider.maxValue = ES3.Load<float>("spksValue" +i) + 1;
                         }
                         spookies[i].slider.value = ES3.Load<float>("spksValue" +i);
