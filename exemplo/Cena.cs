@@ -118,14 +118,17 @@ public static class Cena
         var cliente = Corpo(Prefab("Slime").Solido(1, false, "Personagem"), "parado");
         cliente.Com<NavMeshAgent>(a => a.speed = 4);
         var escolhas = cliente.Com<IAEscolhas>(e => { e.dinheiro = 60; e.energiaTotal = 4; e.idLoja = 0; e.sujeira = 10; });
-        cliente.Com<MovimentoNav>(m => { m.olhoDir = Olho("OlhoDir", cliente.transform); m.olhoEsq = Olho("OlhoEsq", cliente.transform); });
+        var movimento = cliente.Com<MovimentoNav>(m => { m.olhoDir = Olho("OlhoDir", cliente.transform); m.olhoEsq = Olho("OlhoEsq", cliente.transform); });
         var bolha = Obj("Bolha", cliente.transform, 0, 1).Solido(0.5f, false, "LuzPlasma");
         bolha.Com<SpriteRenderer>(s => s.sprite = Sprite("bolha"));
         bolha.Com<EstourarPlasma>(e => { e.quantidade = 5; e.chances = 5; e.plasma = bolhaPlasma; });
         escolhas.sacolas = new[] { Imagem("Sacola", cliente.transform, 0.5f) };
         escolhas.sacolas[0].enabled = false;
         var assustar = cliente.Com<AssustarFugir>();
-        cliente.Com<AoClicarFazer>().eventos.AddListener(assustar.AssustarPersonagem);
+        var aoClicar = cliente.Com<AoClicarFazer>();
+        aoClicar.eventos.AddListener(movimento.Oculpado);
+        aoClicar.eventos.AddListener(assustar.AssustarPersonagem);
+        cliente.Com<TimerFazerAlgo>(t => t.timer = 1).eventoTimer.AddListener(movimento.Desoculpado);
 
         //Loja: raiz, fila (filho 0) com os lugares e o caixa
         var fumaca = Efeito("Fumaca", 1);
