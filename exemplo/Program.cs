@@ -64,9 +64,10 @@ public static class Program
         }
         int N(int i, int padrao) => p.Length > i ? int.Parse(p[i]) : padrao;
         GameObject objeto = null;
-        if ((p[0] == "apontar" || p[0] == "clicar") && (p.Length < 2 || (objeto = Achar(p[1])) == null))
+        var caminho = string.Join(" ", p.Skip(1));
+        if ((p[0] == "apontar" || p[0] == "clicar" || (p[0] == "mostrar" && p.Length > 1)) && (objeto = Achar(caminho)) == null)
         {
-            Console.WriteLine("objeto nao encontrado: " + (p.Length > 1 ? p[1] : ""));
+            Console.WriteLine("objeto nao encontrado: " + caminho);
             return;
         }
         switch (p[0])
@@ -109,13 +110,7 @@ public static class Program
                 Quadros(1);
                 break;
             case "mostrar":
-                var raiz = p.Length > 1 ? Achar(p[1]) : null;
-                if (p.Length > 1 && raiz == null)
-                {
-                    Console.WriteLine("objeto nao encontrado: " + p[1]);
-                    return;
-                }
-                foreach (var g in Player.SceneObjects().Where(g => g.activeInHierarchy && (raiz == null || Dentro(g.transform, raiz.transform))))
+                foreach (var g in Player.SceneObjects().Where(g => g.activeInHierarchy && (objeto == null || Dentro(g.transform, objeto.transform))))
                 {
                     Console.WriteLine(Mostrar(g));
                 }

@@ -229,9 +229,7 @@ namespace UnityEngine
         public static void LoadScene(int indice)
         {
             foreach (var go in raizes.ToList()) if (go.naCena) Destruir(go);
-            raizes.RemoveAll(g => g.destruido);
-            cameras.RemoveAll(c => c.destruido);
-            colisores.RemoveAll(c => c.destruido);
+            raizes.Clear(); cameras.Clear(); colisores.Clear();
             invocacoes.Clear(); contatos.Clear(); destruir.Clear();
             pointerOver = apontadoAntes = null;
             carregando = true;

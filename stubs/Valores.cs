@@ -108,7 +108,7 @@ namespace UnityEngine
         static System.Random gerador = new System.Random();
         public static void InitState(int semente) => gerador = new System.Random(semente);
         public static int Range(int min, int max) => max > min ? gerador.Next(min, max) : max < min ? gerador.Next(max + 1, min + 1) : min;
-        public static float Range(float min, float max) => min + (float)gerador.NextDouble() * (max - min);
+        public static float Range(float min, float max) => min + (float)(gerador.Next(0, int.MaxValue) / (double)(int.MaxValue - 1)) * (max - min);
     }
 
     public static class Time

@@ -27,6 +27,7 @@ public class DiaTestes : Jogo
         Assert.True(FinancasePlasma.dinheiroGanhoDia > 0);
         Assert.Equal(FinancasePlasma.dinheiroGanhoDia.ToString(), Achar<Text>("Canvas/Relatorio/Dinheiro").text);
         Assert.Equal(FinancasePlasma.plasmaGanhoDia.ToString(), Achar<Text>("Canvas/Relatorio/Plasma").text);
+        Assert.Contains(Achar<AudioSource>("Gerente/SonsGerais").lastPlayed.name, new[] { "sino", "apito" });
         Jogar("clicar Canvas/Relatorio/Fechar", "quadros 300");
         Assert.False(Calendario.cicloAnda);
 

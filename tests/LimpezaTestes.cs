@@ -65,6 +65,13 @@ public class LimpezaTestes : Jogo
         Assert.True(Esperar(() => Achar<SpriteRenderer>("Cacador(Clone)/Boca").sprite.name == "bocaAberta", 600));
         Assert.True(Esperar(() => rato == null, 60));
         Assert.True(Vector3.Distance(cacador.transform.position, Achar("Saida").transform.position) > 5);
+
+        cacador.speed = 0;
+        Assert.True(Esperar(() => Achar("Rato(Clone)") != null, 400));
+        var noturno = Achar<UnityEngine.AI.NavMeshAgent>("Rato(Clone)");
+        CalendarioRelogio.Instancia.cicloDia = CalendarioRelogio.Instancia.tempoDia;
+        Jogar("quadros 2");
+        Assert.Equal(Achar("Saida").transform.position, noturno.destination);
     }
 
     [Fact]
