@@ -76,7 +76,7 @@ public static class Cena
         var salvamento = gerente.Com<Salvamento>();
         var salvarSpookies = gerente.Com<SalvarSpookies>();
         var salvarTotens = gerente.Com<SalvarTotens>();
-        var sonsGerais = Obj("SonsGerais", gerente.transform).Com<AudioSource>().gameObject.Com<SonsGerais>();
+        Obj("SonsGerais", gerente.transform).Com<AudioSource>().gameObject.Com<SonsGerais>();
         Obj("SonsBolhas", gerente.transform).Com<AudioSource>().gameObject.Com<SonsBolhas>(s => s.bolhas.som = Clip("bolha"));
         Obj("SonsSpooky", gerente.transform).Com<AudioSource>().gameObject.Com<SonsSpooky>(s => s.spookys.som = Clip("spooky"));
         Obj("Ambiente", gerente.transform).Com<AudioSource>().gameObject.Com<SomRandom>(s => s.audios = new[] { Clip("vento"), Clip("passaros"), Clip("grilos") });
