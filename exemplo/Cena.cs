@@ -293,6 +293,7 @@ public static class Cena
         var caixaMensagem = Ui("Caixa", mensagem.transform);
         var textoMensagem = Texto("Texto", caixaMensagem.transform);
         Botao("Fechar", caixaMensagem.transform, () => caixaMensagem.SetActive(false));
+        caixaMensagem.Com<DisabDestruir>(d => d.tempo = 5);
         caixaMensagem.SetActive(false);
         mensagem.Com<MandarMensagem>(m => { m.caixa = caixaMensagem; m.texto = textoMensagem; });
 
