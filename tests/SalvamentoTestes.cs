@@ -53,4 +53,20 @@ public class SalvamentoTestes : Jogo
         Jogar("quadros 60");
         Assert.Equal(2, Achar<Totens>("Totens/Totem0").totem.Level);
     }
+
+    [Fact]
+    public void Spooky_carregado_no_fim_do_slider_novo_nao_sobe_o_totem()
+    {
+        Jogar("clicar NovoJogo", "quadros 1");
+        Achar<Totens>("Totens/Totem1").totem.Level = 1;
+        Achar<UnityEngine.UI.Slider>("Canvas/Spooky1/Slider").maxValue = 10;
+        Achar<UnityEngine.UI.Slider>("Canvas/Spooky1/Slider").value = 5;
+        Jogar("clicar Salvar");
+
+        Cena.Carregar();
+        Jogar("quadros 10", "clicar Carregar", "quadros 10");
+
+        Assert.Equal(1, Achar<Totens>("Totens/Totem1").totem.Level);
+        Assert.Equal(5, Achar<UnityEngine.UI.Slider>("Canvas/Spooky1/Slider").value);
+    }
 }
