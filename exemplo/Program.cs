@@ -126,7 +126,7 @@ public static class Program
     static string Caminho(Transform t) => t.parent == null ? t.gameObject.name : Caminho(t.parent) + "/" + t.gameObject.name;
 
     //O caminho, a posicao e o que o objeto mostra
-    public static string Mostrar(GameObject g)
+    static string Mostrar(GameObject g)
     {
         var linha = Caminho(g.transform) + " " + g.transform.position;
         var texto = g.GetComponent<Text>();

@@ -66,8 +66,7 @@ namespace UnityEngine
             c.gameObject = this;
             Player.IniciarCampos(c);
             componentes.Add(c);
-            if (c is Camera cam) Player.cameras.Add(cam);
-            if (c is Collider col) Player.colisores.Add(col);
+            Player.Registrar(c);
             if (naCena && activeInHierarchy && !Player.carregando) Player.Acordar(c);
             return c;
         }
@@ -113,8 +112,8 @@ namespace UnityEngine
                 if (ligadoCampo == value) return;
                 ligadoCampo = value;
                 if (!acordado || !gameObject.activeInHierarchy || Player.carregando) return;
-                if (value && !ligado) { ligado = true; Player.Mensagem(this, "OnEnable"); }
-                else if (!value && ligado) { ligado = false; Player.Mensagem(this, "OnDisable"); }
+                if (value) Player.Acordar(this);
+                else Player.Desligar(this);
             }
         }
         public bool isActiveAndEnabled => enabled && gameObject.activeInHierarchy && !destruido;
@@ -218,7 +217,6 @@ namespace UnityEngine
         /// <summary>The object under the pointer: what Physics.Raycast hits and OnMouse* go to.</summary>
         public static GameObject pointerOver;
         public static bool quit;
-        public static int frameCount;
 
         /// <summary>Every object of the scene, in hierarchy order.</summary>
         public static IEnumerable<GameObject> SceneObjects() => Cena();
@@ -238,10 +236,15 @@ namespace UnityEngine
         }
         internal static void PedirCena(int indice) => cenaPedida = indice;
 
+        internal static void Registrar(Component c)
+        {
+            if (c is Camera cam) cameras.Add(cam);
+            if (c is Collider col) colisores.Add(col);
+        }
+
         /// <summary>Runs one frame of 1/60 s (times Time.timeScale).</summary>
         public static void Frame()
         {
-            frameCount++;
             Time.deltaTime = Time.timeScale / 60f;
             Time.time += Time.deltaTime;
             foreach (var b in Comportamentos().ToList())
@@ -312,6 +315,11 @@ namespace UnityEngine
             if (b.enabled && !b.ligado && b.gameObject.activeInHierarchy) { b.ligado = true; Mensagem(b, "OnEnable"); }
         }
 
+        internal static void Desligar(Behaviour b)
+        {
+            if (b.ligado) { b.ligado = false; Mensagem(b, "OnDisable"); }
+        }
+
         internal static void Propagar(GameObject raiz, bool ligar)
         {
             var lista = new List<GameObject>();
@@ -321,7 +329,7 @@ namespace UnityEngine
                 foreach (var c in g.componentes.ToList())
                 {
                     if (ligar) Acordar(c);
-                    else if (c is Behaviour b && b.ligado) { b.ligado = false; Mensagem(b, "OnDisable"); }
+                    else if (c is Behaviour b) Desligar(b);
                 }
         }
 
@@ -337,8 +345,11 @@ namespace UnityEngine
             }
             else if (o is Component c && !(c is Transform))
             {
-                if (c is Behaviour b && b.ligado) { b.ligado = false; Mensagem(b, "OnDisable"); }
-                if (c is Behaviour b2 && b2.acordado) Mensagem(b2, "OnDestroy");
+                if (c is Behaviour b)
+                {
+                    Desligar(b);
+                    if (b.acordado) Mensagem(b, "OnDestroy");
+                }
                 c.gameObject.componentes.Remove(c);
             }
             o.destruido = true;
@@ -431,8 +442,7 @@ namespace UnityEngine
                     var nc = (Component)Activator.CreateInstance(c.GetType(), true);
                     nc.gameObject = n;
                     n.componentes.Add(nc);
-                    if (nc is Camera cam) cameras.Add(cam);
-                    if (nc is Collider col) colisores.Add(col);
+                    Registrar(nc);
                     if (c is Behaviour b) ((Behaviour)nc).enabled = b.enabled;
                     mapa[c] = nc;
                 }
