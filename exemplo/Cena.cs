@@ -241,7 +241,7 @@ public static class Cena
         sujeira.Com<LocalSujeira>(l => { l.sujeira1 = fades[0]; l.sujeira2 = fades[1]; l.sujeira3 = fades[2]; l.particula = particula; });
         sujeira.Com<ChamarRatos>(c => { c.rato = rato; c.localInstancia = Obj("TocaRatos", null, -14, -6).transform; });
         var cacador = Corpo(Prefab("Cacador"), "parado");
-        cacador.Com<NavMeshAgent>(a => a.speed = 6);
+        cacador.Com<NavMeshAgent>(a => a.speed = 1);
         var boca = Obj("Complementos", cacador.transform).Com<Complementos>(c => c.clone = Imagem("Boca", cacador.transform).gameObject);
         cacador.Com<MovimentoNav>(m => m.boca = boca);
         cacador.Com<GuardarReferencias>(g => g.objetos.Add(boca.gameObject));

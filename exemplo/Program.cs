@@ -13,7 +13,7 @@ public static class Program
         {
             Cena.idioma = int.Parse(args[0]);
         }
-        Cena.Carregar();
+        Iniciar();
         string linha;
         while (!Player.quit && (linha = Console.ReadLine()) != null)
         {
@@ -32,6 +32,18 @@ public static class Program
             //Como a Unity: a excecao de um evento vai para o log e o jogo segue
             Console.WriteLine(e);
         }
+        if (Player.sceneRequested)
+        {
+            //A cena pedida chega no proximo quadro e roda seus primeiros 0,1 s
+            Quadros(7);
+        }
+    }
+
+    //Como o player da Unity: a cena roda Awake, Start e seus primeiros 0,1 s (6 quadros) antes que um clique a alcance
+    public static void Iniciar()
+    {
+        Cena.Carregar();
+        Quadros(6);
     }
 
     static void Quadros(int n)

@@ -217,6 +217,8 @@ namespace UnityEngine
         /// <summary>The object under the pointer: what Physics.Raycast hits and OnMouse* go to.</summary>
         public static GameObject pointerOver;
         public static bool quit;
+        /// <summary>A scene asked for by SceneManager.LoadScene, that comes with the next frame.</summary>
+        public static bool sceneRequested => cenaPedida >= 0;
 
         /// <summary>Every object of the scene, in hierarchy order.</summary>
         public static IEnumerable<GameObject> SceneObjects() => Cena();

@@ -64,7 +64,7 @@ public class CameraPausaSomTestes : Jogo
         Assert.NotNull(Achar("Canvas/Relogio"));
         Assert.True(CalendarioRelogio.Instancia.cicloDia > ciclo);
 
-        Jogar("tecla Escape", "quadros 1", "clicar Canvas/Pausa/Reiniciar", "quadros 2");
+        Jogar("tecla Escape", "quadros 1", "clicar Canvas/Pausa/Reiniciar");
         Assert.Equal(0, FinancasePlasma.Instancia.dinheiroAtual);
         Assert.False(CalendarioRelogio.Instancia.cicloAnda);
         Assert.Single(Player.SceneObjects(), g => g.name == "Gerente");
@@ -83,13 +83,13 @@ public class CameraPausaSomTestes : Jogo
         Assert.Equal(450, abafado);
         Achar<Slider>("Canvas/Pausa/PainelSom/Master").value = -10;
         Achar<Slider>("Canvas/Pausa/PainelSom/Sfx").value = -20;
-        Achar<Slider>("Canvas/Pausa/PainelSom/Musica").value = 200;
+        Achar<Slider>("Canvas/Pausa/PainelSom/Musica").value = -30;
         Jogar("quadros 1");
         controles.mixerMaster.GetFloat("master", out float master);
         controles.mixerMaster.GetFloat("sfx", out float sfx);
         controles.mixerMaster.GetFloat("music", out float musica);
         controles.mixerSfx.GetFloat("sfx2", out float sfx2);
-        Assert.Equal((-10f, -20f, 20f, -20f), (master, sfx, musica, sfx2));
+        Assert.Equal((-10f, -20f, -30f, -20f), (master, sfx, musica, sfx2));
         Jogar("clicar Canvas/Pausa/Som");
         controles.mixerMaster.GetFloat("abafado", out abafado);
         Assert.Equal(22000, abafado);

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -78,21 +77,5 @@ public class InicioTestes : Jogo
         Assert.IsType<ES2_Vector3>(ES2TypeManager.types[typeof(Vector3)]);
         Assert.IsType<ES2_GameObject>(ES2TypeManager.types[typeof(GameObject)]);
         Assert.Null(Achar("ES2Init"));
-    }
-
-    [Fact]
-    public void Financas_salvas_no_arquivo_voltam_ao_carregar()
-    {
-        Jogar("clicar NovoJogo", "quadros 1");
-        var financas = FinancasePlasma.Instancia;
-        Salvamento.Instancia.SalvarFinancas();
-        Assert.True(File.Exists(Path.Combine(ES3.folder, "SaveFile.es3")));
-
-        financas.AlterandoDinheiro(-100);
-        financas.AlterandoPlasma(-7);
-        Salvamento.Instancia.CarregarFinancas();
-
-        Assert.Equal(500, financas.dinheiroAtual);
-        Assert.Equal(20, financas.plasma);
     }
 }

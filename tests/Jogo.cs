@@ -21,7 +21,7 @@ public abstract class Jogo
         Input.mousePosition = new Vector3(960, 540, 0);
         Console.SetOut(log);
         Cena.idioma = idioma;
-        Cena.Carregar();
+        Program.Iniciar();
     }
 
     protected static void Jogar(params string[] comandos)

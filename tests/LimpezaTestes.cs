@@ -49,7 +49,6 @@ public class LimpezaTestes : Jogo
     {
         Jogar("clicar NovoJogo", "clicar IniciarDia", "quadros 1");
         var cacador = Achar<UnityEngine.AI.NavMeshAgent>("Cacador(Clone)");
-        cacador.speed = 0;
         Sujeira.quantidadeSujeira = 130;
         Assert.True(Esperar(() => Achar("Rato(Clone)") != null, 400));
         var rato = Achar("Rato(Clone)");
@@ -59,7 +58,6 @@ public class LimpezaTestes : Jogo
         Assert.Equal(Achar("Saida").transform, rato.GetComponent<MovimentoNav>().destino);
         Assert.True(Esperar(() => rato == null, 600));
 
-        cacador.speed = 6;
         Assert.True(Esperar(() => Achar("Rato(Clone)") != null, 400));
         rato = Achar("Rato(Clone)");
         Assert.True(Esperar(() => Achar<SpriteRenderer>("Cacador(Clone)/Boca").sprite.name == "bocaAberta", 600));

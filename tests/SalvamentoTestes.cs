@@ -44,8 +44,7 @@ public class SalvamentoTestes : Jogo
         var salvo = Estado();
         Assert.Matches("spooky [1-4];", salvo);
 
-        Cena.Carregar();
-        Jogar("quadros 10");
+        Program.Iniciar();
         Assert.NotEqual(salvo, Estado());
         Jogar("clicar Carregar", "quadros 1");
 
@@ -63,8 +62,8 @@ public class SalvamentoTestes : Jogo
         Achar<UnityEngine.UI.Slider>("Canvas/Spooky1/Slider").value = 5;
         Jogar("clicar Salvar");
 
-        Cena.Carregar();
-        Jogar("quadros 10", "clicar Carregar", "quadros 10");
+        Program.Iniciar();
+        Jogar("clicar Carregar", "quadros 10");
 
         Assert.Equal(1, Achar<Totens>("Totens/Totem1").totem.Level);
         Assert.Equal(5, Achar<UnityEngine.UI.Slider>("Canvas/Spooky1/Slider").value);
