@@ -408,8 +408,8 @@ public static class Cena
 
         //Enfeites
         Obj("Nuvem", null, 0, 12).Com<Oscillator>(o => o.m_Period = 2);
-        Obj("Morcego", null, 8, 12).Com<BaterAsas>(b => b.m_Period = 0.5f);
-        Obj("Lustre", null, 4, 8).Com<Pendulo>(p => { p.amplitudeMin = 0.1f; p.amplitudeMax = 0.3f; p.period = 2; p.direction = Vector3.forward; });
+        Obj("Morcego", null, 8, 12).Com<BaterAsas>(b => { b.m_Period = 0.5f; b.m_Amplitude = 20; });
+        Obj("Lustre", null, 4, 8).Com<Pendulo>(p => { p.amplitudeMin = 2; p.amplitudeMax = 4; p.period = 2; p.direction = Vector3.forward; });
         Obj("Ventilador", null, 12, 8).Com<Rodar>(r => r.velocidadeRotacao = new Vector3(0, 0, 5));
         Obj("Olho", null, 960, 540).Com<OlharPMouse>();
         Imagem("Aviso", null, 0, 5).gameObject.Com<FadeInOut>(f => f.timer = 2);

@@ -159,6 +159,12 @@ namespace UnityEngine
         public int childCount => filhos.Count;
         public Transform GetChild(int i) => filhos[i];
         public IEnumerator GetEnumerator() => filhos.ToList().GetEnumerator();
+        // The angles (degrees, 0 to 360) that Quaternion.Euler turns into this rotation.
+        public Vector3 eulerAngles => new Vector3(
+            Graus((float)Math.Asin(Math.Clamp(2 * (rotation.w * rotation.x - rotation.y * rotation.z), -1, 1))),
+            Graus(Mathf.Atan2(2 * (rotation.x * rotation.z + rotation.w * rotation.y), 1 - 2 * (rotation.x * rotation.x + rotation.y * rotation.y))),
+            Graus(Mathf.Atan2(2 * (rotation.x * rotation.y + rotation.w * rotation.z), 1 - 2 * (rotation.x * rotation.x + rotation.z * rotation.z))));
+        static float Graus(float radianos) => (radianos * Mathf.Rad2Deg + 360) % 360;
         public void Rotate(Vector3 angulos) => rotation = rotation * Quaternion.Euler(angulos.x, angulos.y, angulos.z);
 
         public Transform Find(string caminho)

@@ -44,6 +44,15 @@ public class CameraPausaSomTestes : Jogo
 
         Jogar("apontar Totens/Totem1", "tecla Mouse1 2", "quadros 1");
         Assert.Equal((-20f, 6f), (Alvo.position.x, Alvo.position.y));
+
+        //Um totem ligado (como o carregar liga) com a camera num slot foca o alvo da camera, nao o slot
+        Jogar("clicar Andar0/Andar/Slot1", "clicar Andar0/Andar/Slot1/Menu/Construcao", "quadros 1");
+        var totem0 = Achar("Totens/Totem0");
+        totem0.SetActive(false);
+        totem0.SetActive(true);
+        Jogar("apontar Totens/Totem0", "tecla Mouse1 2", "quadros 1");
+        Assert.Equal((-20f, 0f), (Alvo.position.x, Alvo.position.y));
+        Assert.Equal(new Vector3(6, 0, 0), Achar("Andar0/Andar/Slot1").transform.position);
     }
 
     [Fact]

@@ -61,6 +61,7 @@ public class DiaTestes : Jogo
         Assert.True(Esperar(() => fila.fila.Contains(cliente)));
         Assert.True(Esperar(() => Achar("TextoGanho(Clone)") != null));
         Assert.StartsWith("+", Achar<Text>("TextoGanho(Clone)/Texto").text);
+        Assert.InRange(int.Parse(Achar<Text>("TextoGanho(Clone)/Texto").text), 27, 32);
         Assert.True(FinancasePlasma.Instancia.dinheiroAtual > 500);
 
         Vector3 ultima = default;

@@ -13,6 +13,10 @@ public class EfeitosTestes : Jogo
         Assert.True(aviso.color.a >= 0.99f);
         Jogar("quadros 130");
         Assert.True(aviso.color.a <= 0.01f);
+        var morcego = Achar("Morcego").transform;
+        Assert.True(Esperar(() => morcego.rotation.z > 0.1f, 60));
+        var r = morcego.rotation;
+        Assert.Equal(1, r.x * r.x + r.y * r.y + r.z * r.z + r.w * r.w, 3);
 
         Jogar("clicar NovoJogo", "clicar IniciarDia");
         Assert.True(Esperar(() => Achar("Slime(Clone)") != null));

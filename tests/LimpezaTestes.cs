@@ -100,5 +100,8 @@ public class LimpezaTestes : Jogo
         CalendarioRelogio.Instancia.cicloDia = CalendarioRelogio.Instancia.tempoDia;
         Jogar("quadros 600");
         Assert.Equal(curral.slots[0].transform.position, limpador.transform.position);
+        Sujeira.quantidadeSujeira = 60;
+        Jogar("quadros 300");
+        Assert.Equal(60, Sujeira.quantidadeSujeira);
     }
 }

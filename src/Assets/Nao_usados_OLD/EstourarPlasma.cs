@@ -48,11 +48,11 @@ public class EstourarPlasma : MonoBehaviour
         {
             minimo = quantidade - 5;
         }
-        dado = Random.Range(minimo, quantidade);
+        dado = Random.Range(minimo, quantidade + 1);
         for (int i = 0; i < dado; i++)
         {
             Instantiate(plasma, transform.position, plasma.transform.rotation);
-            gameObject.SetActive(false);
         }
+        gameObject.SetActive(false);
     }
 }

@@ -20,6 +20,6 @@ public class Pendulo : MonoBehaviour
     void Update()
     {
         pos = amplitude * Mathf.Sin(2 * Mathf.PI * Time.time / period);
-        transform.rotation = new Quaternion((pos * direction.x), (pos * direction.y), (pos * direction.z), transform.rotation.w);
+        transform.rotation = Quaternion.Euler((pos * direction.x), (pos * direction.y), (pos * direction.z));
     }
 }

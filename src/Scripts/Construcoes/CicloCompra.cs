@@ -51,7 +51,7 @@ public class CicloCompra : MonoBehaviour
             verificarCliente.RolarDado();
             verificarCliente.ColocarSacola();
 
-            ganhoDinheiro = Random.Range(verificarCliente.dinheiro - (valorGanhar/10), valorGanhar + (valorGanhar/10));
+            ganhoDinheiro = Random.Range(valorGanhar - (valorGanhar/10), valorGanhar + (valorGanhar/10));
 
             if(verificarCliente.idLoja != idLoja)
             {

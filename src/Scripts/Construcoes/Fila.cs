@@ -26,7 +26,7 @@ public class Fila : MonoBehaviour
         {
             preco = 1;
         }
-        Comprando = false;
+        Comprando = CalendarioRelogio.Instancia.cicloAnda;
         ciclo = true;
         compras = localcompra.gameObject.GetComponent<CicloCompra>();
         Portal.Instancia.lojas.Add(transform.parent.gameObject);

@@ -8,7 +8,7 @@ public class BaterAsas : MonoBehaviour {
 	void Update()
 	{
 		float theta = Mathf.Sin(2f * Mathf.PI * Time.time / m_Period) * m_Amplitude;
-		transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, theta,transform.rotation.w);
+		transform.rotation = Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, theta);
 
 	}
 }

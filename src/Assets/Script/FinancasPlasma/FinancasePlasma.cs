@@ -40,9 +40,9 @@ public class FinancasePlasma : MonoBehaviour
     public void AlterandoDinheiro(int quantidade)
     {
         dinheiroAtual += quantidade;
-        dinheiroTotalGanho += quantidade;
         if (quantidade > 0)
         {
+            dinheiroTotalGanho += quantidade;
             dinheiroGanhoDia += quantidade;
         }
     }
@@ -50,9 +50,9 @@ public class FinancasePlasma : MonoBehaviour
     {
        
         dinheiroAtual += quantidade;
-        dinheiroTotalGanho += quantidade;
         if (quantidade > 0)
         {
+            dinheiroTotalGanho += quantidade;
             dinheiroGanhoDia += quantidade;
         }
     }
@@ -91,7 +91,7 @@ public class FinancasePlasma : MonoBehaviour
     public int DefinindoPrecoLoja(int id)
     {
         int preco;
-        if (quantidade[id] != 0)
+        if (quantidade.ContainsKey(id) && quantidade[id] != 0)
         {
             preco = Construcoes.Instancia.ConstrucoesLojas[id].custoLoja * quantidade[id];
             return preco;
@@ -130,7 +130,7 @@ public class FinancasePlasma : MonoBehaviour
     public int DefinindoPrecoFrente(int id)
     {
         int preco;
-        if (quantidadeFrente[id] != 0)
+        if (quantidadeFrente.ContainsKey(id) && quantidadeFrente[id] != 0)
         {
             preco = Construcoes.Instancia.construcoesFrente[id].custoLoja * quantidadeFrente[id];
             return preco;

@@ -247,7 +247,7 @@ public class Movimentacao : MonoBehaviour
          distancia = Mathf.Lerp(distancia, distanciaIr, Time.deltaTime);
           rotacaoAtual = Mathf.Lerp(rotacaoAtual, rotacaoIr, Time.deltaTime);
 
-         transform.rotation = Quaternion.Euler(rotacaoAtual, transform.rotation.y, transform.rotation.z);
+         transform.rotation = Quaternion.Euler(rotacaoAtual, transform.eulerAngles.y, transform.eulerAngles.z);
 
            if (Input.GetAxis("Mouse ScrollWheel")>0f)
            {

@@ -14,7 +14,7 @@ public class FocarCamera : MonoBehaviour
 
     void OnEnable()
     {
-        alvo = Camera.main.GetComponent<Movimentacao>().alvo;
+        alvo = Camera.main.GetComponent<Movimentacao>().baseAlvo;
         zAlvo = 3.94f;
 
         if(nivelZoom == 0)

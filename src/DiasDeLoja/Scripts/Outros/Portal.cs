@@ -55,7 +55,7 @@ public class Portal : MonoBehaviour
         if (clientes.Count > 0)
         {
             int local = Random.Range(0, clientes.Count);
-            if (clientes[local].quantidade > 1)
+            if (clientes[local].quantidade > 0)
             {
                 clientes[local].quantidade--;
                 return local;
@@ -99,7 +99,7 @@ public class Portal : MonoBehaviour
                     GameObject clone = Instantiate(clientes[clienteEscolha].personagem, transform.position, clientes[clienteEscolha].personagem.transform.rotation);
                     GameObject caixaLocal = ProcurarLoja(clone.GetComponent<IAEscolhas>().dinheiro);
                     if(caixaLocal != saida){
-                        Destroy(clone);
+                        caixaLocal.transform.GetChild(0).gameObject.GetComponent<Fila>().EntrarFila(clone);
                     }else{
                         clone.GetComponent<MovimentoNav>().DefinindoLocal(caixaLocal.transform);
                     }

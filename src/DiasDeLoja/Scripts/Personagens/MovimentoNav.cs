@@ -39,7 +39,7 @@ public class MovimentoNav : MonoBehaviour
     void Start()
     {
         velocidadeChar = agent.speed;
-        Comprando = false;
+        Comprando = CalendarioRelogio.Instancia.cicloAnda;
         prioridade = Random.Range(0, 100);
 
         personagemBase = transform.GetChild(0).gameObject;

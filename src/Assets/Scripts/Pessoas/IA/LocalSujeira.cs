@@ -138,6 +138,7 @@ public class LocalSujeira : MonoBehaviour
 
             timer = 2;
             quais.Clear();
+            quantos = 0;
         }
     }
 
