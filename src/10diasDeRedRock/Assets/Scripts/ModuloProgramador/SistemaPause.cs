@@ -1,15 +1,70 @@
 using UnityEngine;
+using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
-public class Pause : MonoBehaviour
+
+public class SistemaPause : MonoBehaviour
 {
-    private void OnEnable()
+    public bool podePausar;
+    public bool pausado;
+    public GameObject[] desligar;
+    public GameObject ligar;
+
+    private void Update()
     {
-        Time.timeScale = 1;
+        if (pausado)
+        {
+
+            for (int i = 0; i < desligar.Length; i++)
+            {
+                desligar[i].SetActive(false);
+            }
+            ligar.gameObject.SetActive(true);
+            Time.timeScale = 0;
+
+        }
+        else
+        {
+            for (int i = 0; i < desligar.Length; i++)
+            {
+                desligar[i].SetActive(true);
+            }
+            ligar.gameObject.SetActive(false);
+            Time.timeScale = 1;
+        }
+
+        if (podePausar){
+            if (Input.GetKeyDown(KeyCode.Escape))
+            {
+                Pausar();
+            }
+        }
     }
 
-    private void OnDisable()
+
+    public void Pode(bool rodar)
     {
-        Time.timeScale = 0;
+        if (rodar)
+        {
+            podePausar = true;
+        }
+        else
+        {
+            podePausar = false;
+        }
     }
+
+    public void Pausar()
+    {
+        pausado = !pausado;
+    }
+
+    public void Reset(){
+        SceneManager.LoadScene(0);
+    }
+
+    public void Quit() {
+        Application.Quit();
+    }
+
 }
