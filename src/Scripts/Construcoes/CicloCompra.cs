@@ -21,8 +21,8 @@ public class CicloCompra : MonoBehaviour
 
     void Start()
     {
-        idLoja = transform.parent.transform.parent.GetComponent<ILoja>().Id;
-        valorGanhar = transform.parent.transform.parent.GetComponent<ILoja>().ValorGanhar;
+        idLoja = transform.parent.parent.GetComponent<ILoja>().Id;
+        valorGanhar = transform.parent.parent.GetComponent<ILoja>().ValorGanhar;
 
         if (fila == null)
         {

@@ -88,7 +88,7 @@ public class Fila : MonoBehaviour
         }
     }
 
-    private float f;
+    private float distancia;
     void Update()
     {
         if (Comprando)
@@ -97,7 +97,7 @@ public class Fila : MonoBehaviour
             {
                 if (compras.comprador != null)
                 {
-                    f = Vector3.Distance(compras.comprador.transform.position, compras.gameObject.transform.position);
+                    distancia = Vector3.Distance(compras.comprador.transform.position, compras.gameObject.transform.position);
                 }
                 else
                 {
@@ -106,17 +106,17 @@ public class Fila : MonoBehaviour
                         tempoFila += Time.deltaTime;
                         if(fila.Peek() != null)
                         {
-                            f = Vector3.Distance(fila.Peek().transform.position, locaisFila[0].position);
+                            distancia = Vector3.Distance(fila.Peek().transform.position, locaisFila[0].position);
                         }
                     }
                     else
                     {
-                        f = 2;
+                        distancia = 2;
                         tempoFila = 0;
                     }
                 }
 
-                if (f < 1.5f)
+                if (distancia < 1.5f)
                 {
                     if (compras.comprador != null)
                     {

@@ -86,17 +86,17 @@ public class LocalConstrucao : MonoBehaviour
     {
         if (id != 999)
         {
-            var tempGameObject = Instantiate(Construcoes.Instancia.construcoesFrente[id].prefab, this.transform.position, Construcoes.Instancia.construcoesFrente[id].prefab.transform.rotation);
+            var construindo = Instantiate(Construcoes.Instancia.construcoesFrente[id].prefab, this.transform.position, Construcoes.Instancia.construcoesFrente[id].prefab.transform.rotation);
             
-            if(tempGameObject.GetComponent<ILoja>() == null)
+            if(construindo.GetComponent<ILoja>() == null)
             {
-                tempGameObject.AddComponent<LojaComum>();
+                construindo.AddComponent<LojaComum>();
             }
 
-            tempGameObject.GetComponent<ILoja>().frente = true;
-            tempGameObject.GetComponent<ILoja>().Id = id;
+            construindo.GetComponent<ILoja>().frente = true;
+            construindo.GetComponent<ILoja>().Id = id;
             vazio = false;
-            construcaoAqui = tempGameObject;
+            construcaoAqui = construindo;
         }
     }
 

@@ -204,18 +204,18 @@ public class Slot : MonoBehaviour
     {
         if (id != 999)
         {
-            var tempGameObject = Instantiate(Construcoes.Instancia.ConstrucoesLojas[id].prefab, this.transform.position, Construcoes.Instancia.ConstrucoesLojas[id].prefab.transform.rotation);
+            var construindo = Instantiate(Construcoes.Instancia.ConstrucoesLojas[id].prefab, this.transform.position, Construcoes.Instancia.ConstrucoesLojas[id].prefab.transform.rotation);
 
-            if(tempGameObject.GetComponent<ILoja>() == null)
+            if(construindo.GetComponent<ILoja>() == null)
             {
-                tempGameObject.AddComponent<LojaComum>();
+                construindo.AddComponent<LojaComum>();
             }
 
-            tempGameObject.GetComponent<ILoja>().Id = id;
-            tempGameObject.GetComponent<ILoja>().ValorGanhar = master.ConstrucoesLojas[id].valorGanhar;
-            tempGameObject.GetComponent<ILoja>().frente = false;
+            construindo.GetComponent<ILoja>().Id = id;
+            construindo.GetComponent<ILoja>().ValorGanhar = master.ConstrucoesLojas[id].valorGanhar;
+            construindo.GetComponent<ILoja>().frente = false;
 
-            loja = tempGameObject;
+            loja = construindo;
         }
     }
 }

@@ -180,10 +180,7 @@ public class BottonCompra : MonoBehaviour
     {
         if (possivelComprar)
         {
-            float X = master.localConstrucao.position.x;
-            float Y = master.localConstrucao.position.y;
-            float Z = master.localConstrucao.position.z;
-            Vector3 posicaoNova = new Vector3(X, Y, Z);
+            Vector3 posicaoNova = master.localConstrucao.position;
             if (frente)
             {
                 GameObject construindo = Instantiate(master.construcoesFrente[id].prefab, posicaoNova, master.construcoesFrente[id].prefab.transform.rotation);

@@ -29,12 +29,12 @@ public class TocaCacador : MonoBehaviour
          {
              Transform alvo = null;
              float menorDistancia = Mathf.Infinity;
-             foreach (var Destruir in mestre.Ratos)
+             foreach (var rato in mestre.Ratos)
              {
-                 float distancia = Vector3.Distance(Destruir.transform.position, localCacador);
+                 float distancia = Vector3.Distance(rato.transform.position, localCacador);
                  if (distancia < menorDistancia)
                  {
-                     alvo = Destruir.transform;
+                     alvo = rato.transform;
                      menorDistancia = distancia;
                  }
              }

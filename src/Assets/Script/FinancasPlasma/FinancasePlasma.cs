@@ -71,7 +71,6 @@ public class FinancasePlasma : MonoBehaviour
         if (!quantidade.ContainsKey(id))
         {
             quantidade.Add(id, 1);
-            quantidade[id] = 1;
         }
         else
         {
@@ -110,7 +109,6 @@ public class FinancasePlasma : MonoBehaviour
         if (!quantidadeFrente.ContainsKey(id))
         {
             quantidadeFrente.Add(id, 1);
-            quantidadeFrente[id] = 1;
         }
         else
         {

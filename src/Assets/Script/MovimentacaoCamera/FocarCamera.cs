@@ -34,7 +34,7 @@ public class FocarCamera : MonoBehaviour
     {
         if (fixado)
         {
-            alvo.position = new Vector3(alvo.position.x, alvo.position.y, zAlvo); ;
+            alvo.position = new Vector3(alvo.position.x, alvo.position.y, zAlvo);
         }
     }
 
@@ -75,7 +75,7 @@ public class FocarCamera : MonoBehaviour
         {
             if(transform.position.z < 11)
             {
-                alvo.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+                alvo.position = transform.position;
             }
             else
             {

@@ -16,7 +16,7 @@ public class SalvarTotens : MonoBehaviour
         {
             if (totem[a].gameObject.activeSelf)
             {
-                ES3.Save<int>("Totem" + a + "" + totem[a].gameObject.name, totem[a].totem.Level);
+                ES3.Save<int>("Totem" + a + totem[a].gameObject.name, totem[a].totem.Level);
 
                 ativos[a] = true;
             }
@@ -35,7 +35,7 @@ public class SalvarTotens : MonoBehaviour
             {
                 totem[a].gameObject.SetActive(true);
 
-                totem[a].totem.Level = ES3.Load<int>("Totem" + a + "" + totem[a].gameObject.name);
+                totem[a].totem.Level = ES3.Load<int>("Totem" + a + totem[a].gameObject.name);
 
                 if (totem[a].totem.Level > 0)
                 {

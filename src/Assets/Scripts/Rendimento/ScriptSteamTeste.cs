@@ -6,7 +6,7 @@ public class ScriptSteamTeste : MonoBehaviour
 	void Start ()
 	{
 		if (SteamManager.Initialized) {
-			Debug.Log ("" + Steamworks.SteamFriends.GetPersonaName ());
+			Debug.Log (Steamworks.SteamFriends.GetPersonaName ());
 
 		}
 	}

@@ -41,7 +41,7 @@ public class Portal : MonoBehaviour
     }
     public void CalcularSpawnRate()
     {
-        tempoSpawn = CalendarioRelogio.Instancia.tempoDia / 3 * 3;
+        tempoSpawn = CalendarioRelogio.Instancia.tempoDia;
         quantidadeClientes = 0;
         for (int i = 0; i < clientes.Count; i++)
         {

@@ -15,7 +15,7 @@ public class Totens : MonoBehaviour
     private int quantidadePorLevel;
 
     //Referencia estatica de portal
-    private Portal instancia;
+    private Portal portal;
     //Vai deixar as portas do totem fechadas até o andar comprar a quarta venda ou até novo andar for criado
     public bool aberto;
 
@@ -55,7 +55,7 @@ public class Totens : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        instancia = Portal.Instancia;
+        portal = Portal.Instancia;
         corChars = Color.white;
         //Configurar level para nivel dos slimes do totem
         for(int i = 0; i < totem.Level; i++){
@@ -88,7 +88,7 @@ public class Totens : MonoBehaviour
         }
         if(totem.Level > 0 && gameObject.activeSelf){
             porta.gameObject.SetActive(true);
-            instancia.clientes.Add(totem);
+            portal.clientes.Add(totem);
         }
         for(int i = 0; i < totem.Level; i++){
             levels[i].color = corChars;

@@ -21,7 +21,7 @@ public class InstanciarAlgo : MonoBehaviour
         {
             for (int a = 0; a < enables.Length; a++)
             {
-                for(int nbc = 0; nbc < en;nbc++)
+                for(int i = 0; i < en;i++)
                 {
                     Instantiate(enables[a], transform.position, enables[a].transform.rotation);
                 }
@@ -35,7 +35,7 @@ public class InstanciarAlgo : MonoBehaviour
         {
             for (int a = 0; a < starts.Length; a++)
             {
-                for (int nbc = 0; nbc < st; nbc++)
+                for (int i = 0; i < st; i++)
                 {
                     Instantiate(starts[a], transform.position, starts[a].transform.rotation);
                 }
@@ -49,7 +49,7 @@ public class InstanciarAlgo : MonoBehaviour
         {
             for (int a = 0; a < disables.Length; a++)
             {
-                for (int nbc = 0; nbc < dis; nbc++)
+                for (int i = 0; i < dis; i++)
                 {
                     Instantiate(disables[a], transform.position, disables[a].transform.rotation);
                 }
@@ -63,7 +63,7 @@ public class InstanciarAlgo : MonoBehaviour
         {
             for (int a = 0; a < metodo.Length; a++)
             {
-                for (int nbc = 0; nbc < met; nbc++)
+                for (int i = 0; i < met; i++)
                 {
                     Instantiate(metodo[a], transform.position, metodo[a].transform.rotation);
                 }

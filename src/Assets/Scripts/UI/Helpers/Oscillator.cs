@@ -13,7 +13,7 @@ public class Oscillator : MonoBehaviour
 
     void Start()
     {
-        //原始位置
+        //Posicao original
         m_StartPosition = transform.position;
     }
 

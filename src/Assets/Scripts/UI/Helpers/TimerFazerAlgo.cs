@@ -19,7 +19,7 @@ public class TimerFazerAlgo : MonoBehaviour
 
     void Update()
     {
-        contar = contar = master.cicloAnda;
+        contar = master.cicloAnda;
 
         if (contar == true)
         {
