@@ -3,7 +3,7 @@ using UnityEngine.Audio;
 using UnityEngine.UI;
 using Xunit;
 
-//Jobs 12, 13 e 14: camera, pausa e som
+//Camera, pausa e som
 public class CameraPausaSomTestes : Jogo
 {
     static Transform Alvo => Movimentacao.Instancia.alvo;

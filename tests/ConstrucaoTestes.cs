@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-//Job 4: construir lojas nos slots e nos lugares da frente
+//Construir lojas nos slots e nos lugares da frente
 public class ConstrucaoTestes : Jogo
 {
     const string Icones = "Canvas/UIConstrucao/Painel/Conteudo";

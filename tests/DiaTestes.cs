@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-//Jobs 2 e 3: o ciclo do dia e os clientes
+//O ciclo do dia e os clientes
 public class DiaTestes : Jogo
 {
     static CalendarioRelogio Calendario => CalendarioRelogio.Instancia;

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.AI;
 using Xunit;
 
-//Job 15: os efeitos que o jogador ve
+//Os efeitos que o jogador ve
 public class EfeitosTestes : Jogo
 {
     [Fact]

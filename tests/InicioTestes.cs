@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-//Jobs 1, 5, 16 e 17, e o ES3 pelo Salvamento
+//Inicio, dinheiro, Steam, ES2Init, e o ES3 pelo Salvamento
 public class InicioTestes : Jogo
 {
     [Theory]

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-//Jobs 8, 9 e 10: sujeira, ratos e cacador, curral de slimes
+//Sujeira, ratos e cacador, curral de slimes
 public class LimpezaTestes : Jogo
 {
     static LocalSujeira Sujeira => Achar<LocalSujeira>("Sujeira");

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-//Jobs 6 e 7: bolhas de plasma e os totens
+//Bolhas de plasma e os totens
 public class PlasmaTestes : Jogo
 {
     static int Plasma => FinancasePlasma.Instancia.plasma;

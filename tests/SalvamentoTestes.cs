@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-//Job 11: salvar e carregar
+//Salvar e carregar
 public class SalvamentoTestes : Jogo
 {
     static void Construir(string local, int icone)
